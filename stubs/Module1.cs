@@ -1,0 +1,8 @@
+// Stand-in for the program's reader of its hidden strings: it decodes nothing and hands the text back as given.
+public static class Module1
+{
+    public static string SERT(string text, int key)
+    {
+        return text;
+    }
+}
